@@ -295,7 +295,7 @@ namespace BrameVo.DorneZa.AboutMe
 			GroupBox grp = new GroupBox();
 			TextBox txt = new TextBox();
 
-			this.SuspendLayout();
+			systemInfor.SuspendLayout();
 			grp.SuspendLayout();
 
 			//
