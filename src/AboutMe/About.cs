@@ -453,8 +453,11 @@ namespace BrameVo.DorneZa.AboutMe
 
 			result.Append("UserAppDataRegistry=");
 			// Reading this property opens the per-user registry key and creates it if it is
-			// missing; what is appended is the key's text form.
-			result.Append(Application.UserAppDataRegistry);	//获取与当前用户关联的注册表项
+			// missing; what is appended is the key's text form, and the key is closed after it.
+			using (Microsoft.Win32.RegistryKey userAppDataRegistry = Application.UserAppDataRegistry)
+			{
+				result.Append(userAppDataRegistry);	//获取与当前用户关联的注册表项
+			}
 			result.Append("\r\n");
 
 
