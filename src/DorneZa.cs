@@ -158,6 +158,9 @@ namespace BrameVo.DorneZa
 					// exit, so the error box only covers failures to start it, not a failed
 					// restart.
 					System.Diagnostics.Process recycleIIS = System.Diagnostics.Process.Start(sysRootDir); 
+					// Nothing else uses the process, so its handle is released at once.
+					if (recycleIIS != null)
+						recycleIIS.Dispose();
 				}
 				catch (Exception dd)
 				{
