@@ -146,7 +146,7 @@ namespace BrameVo.DorneZa
 			{
 				// If SystemRoot is not set, C# string concatenation treats the null as empty and
 				// the path becomes a relative "\System32\iisreset.exe".
-				string sysRootDir = Environment.GetEnvironmentVariable( "SystemRoot" );  ; //操作系统所在目录
+				string sysRootDir = Environment.GetEnvironmentVariable( "SystemRoot" ); //操作系统所在目录
 
 				sysRootDir = sysRootDir +  @"\System32" ; 
 
