@@ -162,10 +162,10 @@ namespace BrameVo.DorneZa
 					if (recycleIIS != null)
 						recycleIIS.Dispose();
 				}
-				catch (Exception dd)
+				catch (Exception ex)
 				{
 					string caption1 = "重启IIS失败" ; 
-					string msg1 = "失败原因:\r\n\t" + dd.Message ;
+					string msg1 = "失败原因:\r\n\t" + ex.Message ;
 					MessageBoxButtons buttons1 = MessageBoxButtons.OK ; 
 					MessageBoxIcon icon1 = MessageBoxIcon.Error ; 
 					MessageBoxDefaultButton defaultbutton2 = MessageBoxDefaultButton.Button1; 
