@@ -492,8 +492,6 @@ namespace BrameVo.DorneZa.AboutMe
 		/// </summary>
 		private string ShowLicence()
 		{
-			string licence = "" ; 
-
 			StringBuilder announce = new StringBuilder(); 
 			announce.Append("许可协议");
 			announce.Append("\r\n");
@@ -515,9 +513,7 @@ namespace BrameVo.DorneZa.AboutMe
 			announce.Append("\r\n");
 			announce.Append("      至此，您已经详细阅读并已理解本协议，并同意严格遵守各条款和条件。");
 
-			licence = announce.ToString (); 
-
-			return licence ;
+			return announce.ToString (); 
 		}
 
 	}
